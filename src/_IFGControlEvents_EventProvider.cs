@@ -30,9 +30,8 @@ namespace FGControlLib
         /// </summary>
         private void Init()
         {
-            // Guid(byte[]) requires exactly 16 bytes. This value is the interface ID passed to
-            // FindConnectionPoint.
-            Guid eventsGuid = new Guid(new byte[] { 0x89, 0xf6, 0x6a, 0xa8, 0xe2, 0x76, 0x6b, 0x41, 0x86, 0x9, 0xc5, 0x80, 0xc0, 0x73, 0x7a, 0x7f });
+            // The interface ID passed to FindConnectionPoint.
+            Guid eventsGuid = typeof(_IFGControlEvents).GUID;
             // The ComTypes declaration turns a failing HRESULT into an exception, for example when
             // the container has no connection point for this interface. m_ConnectionPoint then
             // stays null, the exception leaves add_, and the next add_ tries again.
