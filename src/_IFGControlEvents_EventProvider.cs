@@ -59,14 +59,12 @@ namespace FGControlLib
                 // one connection per handler. Every sink is advised on the same interface; only
                 // the delegate field set below tells this one apart.
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
                 // If Advise throws, the helper has not yet been added to the list, so nothing
                 // needs undoing. When this is the first subscription, Init has already run and its
                 // result stays in place.
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 // The cookie is the only handle Unadvise accepts; the matching remove_ passes it
                 // back to drop exactly this connection.
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 // The helper is advised before this field is set, so an event delivered in between
                 // finds the field still null.
                 sinkHelper.m_ImageReceivedDelegate = handler;
@@ -136,9 +134,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CameraConnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -189,9 +185,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CameraDisconnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -240,9 +234,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_JobCompletedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -292,9 +284,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_DeviceEventCallbackDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -343,9 +333,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_LButtonDownDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -394,9 +382,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_RButtonDownDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -445,9 +431,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_LButtonUpDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -496,9 +480,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_RButtonUpDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -547,9 +529,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_MouseMoveDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -599,9 +579,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ImageReceivedExtDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -651,9 +629,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CameraConnectedExtDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -703,9 +679,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CameraDisconnectedExtDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -754,9 +728,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_FrameDroppedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -805,9 +777,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_LButtonDBClickDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -856,9 +826,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_RButtonDBClickDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -908,9 +876,7 @@ namespace FGControlLib
                     Init();
                 }
                 _IFGControlEvents_SinkHelper sinkHelper = new _IFGControlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_FrameDroppedExtDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
